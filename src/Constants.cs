@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// Game state shared between the scripts of a scene.
-/// </summary>
 [Serializable]
 public class Constants : MonoBehaviour
 {

@@ -21,9 +21,9 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		internal static List<GameObject> scene = new List<GameObject>();
+		internal static List<GameObject> scene = new();
 
-		private readonly List<Component> components = new List<Component>();
+		private readonly List<Component> components = new();
 
 		public string tag = "Untagged";
 
@@ -53,7 +53,6 @@ namespace UnityEngine
 
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 
-		/// <summary>Calls the method of that name with no arguments on each component that has one.</summary>
 		public void SendMessage(string methodName)
 		{
 			foreach (Component component in components.ToList())
@@ -74,9 +73,7 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 	}
 
-	public class Behaviour : Component { }
-
-	public class MonoBehaviour : Behaviour { }
+	public class MonoBehaviour : Component { }
 
 	public class Transform : Component
 	{
@@ -92,13 +89,13 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>The prefabs' art is missing: a blank placeholder named path.</summary>
+		// The prefabs' art is missing: a blank placeholder named path.
 		public static Object Load(string path) => new Object { name = path };
 	}
 
 	public static class PlayerPrefs
 	{
-		private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+		private static readonly Dictionary<string, int> ints = new();
 
 		public static int GetInt(string key, int defaultValue = 0) => ints.GetValueOrDefault(key, defaultValue);
 
@@ -109,7 +106,7 @@ namespace UnityEngine
 		public static void DeleteAll() => ints.Clear();
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public bool isPlaying;
 
@@ -121,7 +118,7 @@ namespace UnityEngine
 		public static float volume = 1f;
 	}
 
-	public class Animation : Behaviour
+	public class Animation : Component
 	{
 		private string playing;
 
@@ -148,9 +145,9 @@ namespace UnityEngine
 		public Sprite sprite;
 	}
 
-	public class Collider2D : Behaviour { }
+	public class Collider2D : Component { }
 
-	public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+	public enum RigidbodyType2D { Dynamic, Kinematic }
 
 	public class Rigidbody2D : Component
 	{
@@ -160,12 +157,12 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-	public class Text : Behaviour
+	public class Text : Component
 	{
 		public string text;
 	}
 
-	public class Image : Behaviour
+	public class Image : Component
 	{
 		public Sprite sprite;
 	}
@@ -182,7 +179,6 @@ namespace UnityEngine.SceneManagement
 	{
 		private static Scene active;
 
-		/// <summary>Unloads the current scene's objects and makes that build index the active scene.</summary>
 		public static void LoadScene(int sceneBuildIndex)
 		{
 			GameObject.scene.Clear();

@@ -17,8 +17,12 @@ public class JobTests
 
 	private static T Make<T>(string name, string tag = "Untagged") where T : Component, new()
 	{
-		return new GameObject(name) { tag = tag }.AddComponent<T>();
+		GameObject g = new GameObject(name) { tag = tag };
+		g.AddComponent<AudioSource>();
+		return g.AddComponent<T>();
 	}
+
+	private static bool Click(Component c) => c.gameObject.GetComponent<AudioSource>().isPlaying;
 
 	private static GameObject Hidden(string name)
 	{
@@ -33,13 +37,9 @@ public class JobTests
 		Make<Text>("HighScore", "HighScoreText");
 		new GameObject("Camera") { tag = "MainCamera" };
 		UIManager ui = Make<UIManager>("UI");
-		ui.btnGo = new GameObject("Go");
-		ui.touchArea = new GameObject("TouchArea");
-		ui.btnTemp = Make<Image>("Temp").gameObject;
-		ui.btnPermanant = Make<Image>("Permanant").gameObject;
+		(ui.btnGo, ui.touchArea, ui.dialogueUI1, ui.dialogueUI2) = (new("Go"), new("TouchArea"), Hidden("Dialogue1"), Hidden("Dialogue2"));
+		(ui.btnTemp, ui.btnPermanant) = (Make<Image>("Temp").gameObject, Make<Image>("Permanant").gameObject);
 		(ui.tempOn, ui.tempOff, ui.permanantOn, ui.permanantOff) = (new(), new(), new(), new());
-		ui.dialogueUI1 = Hidden("Dialogue1");
-		ui.dialogueUI2 = Hidden("Dialogue2");
 		ui.Awake();
 		ui.Start();
 		return ui;
@@ -49,14 +49,13 @@ public class JobTests
 	public void SliderOpensAndClosesTheLevelPanel()
 	{
 		SliderUD up = Make<SliderUD>("SliderUp"), down = Make<SliderUD>("SliderDown");
-		AudioSource upClick = up.gameObject.AddComponent<AudioSource>(), downClick = down.gameObject.AddComponent<AudioSource>();
 		up.startScreen = down.startScreen = Make<Animation>("StartScreen");
 		up.LFSlider = down.LFSlider = Hidden("LFSlider");
 		up.OnMouseDown();
-		Assert.True(up.LFSlider.activeSelf && upClick.isPlaying && up.startScreen.IsPlaying("StartScreenOpen"));
+		Assert.True(up.LFSlider.activeSelf && Click(up) && up.startScreen.IsPlaying("StartScreenOpen"));
 		PlayerPrefs.SetInt("SoundBoolean", 1);
 		down.OnMouseDown();
-		Assert.False(up.LFSlider.activeSelf || downClick.isPlaying);
+		Assert.False(up.LFSlider.activeSelf || Click(down));
 		Assert.True(up.startScreen.IsPlaying("StartScreenClosure"));
 	}
 
@@ -64,14 +63,12 @@ public class JobTests
 	public void ResumeHidesThePauseMenuAndRestartsTime()
 	{
 		SmallPlayButton resume = Make<SmallPlayButton>("Resume");
-		resume.gameObject.AddComponent<AudioSource>();
 		resume.HudMenuCanvas = Hidden("Hud");
 		(resume.restartButton, resume.menuButton, resume.blackLine) = (new("Restart"), new("Menu"), new("Line"));
 		Time.timeScale = 0f;
 		resume.resumeButton();
-		Assert.True(resume.HudMenuCanvas.activeSelf);
+		Assert.True(resume.HudMenuCanvas.activeSelf && Time.timeScale == 1f);
 		Assert.All(new[] { resume.restartButton, resume.menuButton, resume.blackLine, resume.gameObject }, g => Assert.False(g.activeSelf));
-		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -79,7 +76,6 @@ public class JobTests
 	{
 		SoundButton button = Make<SoundButton>("Sound");
 		SpriteRenderer renderer = button.gameObject.AddComponent<SpriteRenderer>();
-		AudioSource click = button.gameObject.AddComponent<AudioSource>();
 		(button.soundOn, button.soundOff) = (new(), new());
 		void Frames() { for (int i = 0; i < 11; i++) button.Update(); }
 		PlayerPrefs.SetInt("SoundBoolean", 1);
@@ -88,43 +84,40 @@ public class JobTests
 		button.OnMouseDown();
 		Frames();
 		button.OnMouseDown();
-		Assert.Equal((1f, button.soundOn, 0, false), (AudioListener.volume, renderer.sprite, PlayerPrefs.GetInt("SoundBoolean"), click.isPlaying));
+		Assert.Equal((1f, button.soundOn, 0, false), (AudioListener.volume, renderer.sprite, PlayerPrefs.GetInt("SoundBoolean"), Click(button)));
 		Frames();
 		button.OnMouseDown();
-		Assert.Equal((0f, button.soundOff, 1, true), (AudioListener.volume, renderer.sprite, PlayerPrefs.GetInt("SoundBoolean"), click.isPlaying));
+		Assert.Equal((0f, button.soundOff, 1, true), (AudioListener.volume, renderer.sprite, PlayerPrefs.GetInt("SoundBoolean"), Click(button)));
 	}
 
 	[Fact]
 	public void NextLevelLoadsTheCurrentLevelWithTheAdPolicy()
 	{
 		TargetController target = Make<TargetController>("Target");
-		(int ads, int scene) Load(int level)
+		(int ads, int scene, int counter) Load(int level)
 		{
 			AdsManager ads = Make<AdsManager>("Ads", "AdsManager");
 			Constants.CurrentLevel = level;
 			target.LoadNextLevel();
-			return (ads.videoAdsAsked, SceneManager.GetActiveScene().buildIndex);
+			return (ads.videoAdsAsked, SceneManager.GetActiveScene().buildIndex, Constants.AdsCounterLevelClear);
 		}
-		Assert.Equal((1, 3), Load(3));
-		Assert.Equal(1, Constants.AdsCounterLevelClear);
-		Assert.Equal((0, 1), Load(31));
-		Assert.Equal((1, 5), Load(5));
-		Assert.Equal(1, Constants.AdsCounterLevelClear);
+		Assert.Equal((1, 3, 1), Load(3));
+		Assert.Equal((0, 1, 1), Load(31));
+		Assert.Equal((1, 5, 1), Load(5));
 	}
 
 	[Fact]
 	public void TeleportMovesABallOnceToTheOtherEnd()
 	{
 		Teleport a = Make<Teleport>("A"), b = Make<Teleport>("B");
-		AudioSource click = a.gameObject.AddComponent<AudioSource>();
 		Animation animationA = a.gameObject.AddComponent<Animation>(), animationB = b.gameObject.AddComponent<Animation>();
-		a.otherTeleport = b.gameObject;
-		b.transform.position = new Vector3(5, 2, 0);
+		(a.otherTeleport, b.transform.position) = (b.gameObject, new Vector3(5, 2, 0));
 		Collider2D ball = Make<Collider2D>("Ball", "Ball");
 		a.OnTriggerEnter2D(ball);
 		Assert.Equal((b.transform.position, "Untagged"), (ball.transform.position, ball.gameObject.tag));
-		Assert.True(click.isPlaying && animationA.isPlaying && animationB.isPlaying);
-		Assert.Equal(new[] { a.transform.position, b.transform.position }, GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.name == "TeleportEffect(Clone)").Select(g => g.transform.position));
+		Assert.True(Click(a) && animationA.isPlaying && animationB.isPlaying);
+		var effects = GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.name == "TeleportEffect(Clone)").Select(g => g.transform.position);
+		Assert.Equal(new[] { a.transform.position, b.transform.position }, effects);
 		ball.transform.position = a.transform.position;
 		a.OnTriggerEnter2D(ball);
 		Assert.Equal(a.transform.position, ball.transform.position);
@@ -167,8 +160,7 @@ public class JobTests
 		zone.bodyType = RigidbodyType2D.Kinematic;
 		UIManager ui = Level();
 		ui.GoButton();
-		Assert.Equal(RigidbodyType2D.Dynamic, zone.bodyType);
-		Assert.True(Constants.dropBalls);
+		Assert.True(zone.bodyType == RigidbodyType2D.Dynamic && Constants.dropBalls);
 		Assert.All(new[] { ui.touchArea, ui.btnGo, ui.btnTemp, ui.btnPermanant }, g => Assert.False(g.activeSelf));
 	}
 
