@@ -48,7 +48,6 @@ SceneManager.LoadScene(1);
 Make<Text>("ScoreText", "ScoreText");
 Make<Text>("HighScoreText", "HighScoreText");
 new GameObject("Main Camera") { tag = "MainCamera" };
-AdsManager ads = Make<AdsManager>("AdsManager", "AdsManager");
 TotorialManager tutorial = Make<TotorialManager>("Tutorial", "TotorialManager");
 tutorial.guide = Hidden("Guide");
 Rigidbody2D zone = Make<Rigidbody2D>("BlackZone", "BlackZone");
@@ -90,5 +89,9 @@ Time.timeScale = 0f;
 resume.resumeButton();
 WriteLine($"Resume: HUD {Shown(resume.HudMenuCanvas)}, menu {Shown(resume.menuButton)}, timeScale {Time.timeScale}");
 Constants.CurrentLevel = 2;
-target.LoadNextLevel();
-WriteLine($"Next level: scene {SceneManager.GetActiveScene().buildIndex}, video ads asked {ads.videoAdsAsked}");
+for (int clear = 1; clear <= 3; clear++)
+{
+	AdsManager ads = Make<AdsManager>("AdsManager", "AdsManager");
+	target.LoadNextLevel();
+	WriteLine($"Next level: scene {SceneManager.GetActiveScene().buildIndex}, video ads {ads.videoAdsAsked}");
+}

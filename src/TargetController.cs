@@ -20,15 +20,14 @@ public class TargetController : MonoBehaviour
 		{
 			Constants.CurrentLevel = 1;
 		}
-		// Below level 5, an ad shows only when the counter is even, and the counter advances only
-		// then; from level 5 on an ad shows on every load.
+		// Below level 5, an ad shows on every other load; from level 5 on an ad shows on every load.
 		if (Constants.CurrentLevel < 5)
 		{
 			if (Constants.AdsCounterLevelClear % 2 == 0)
 			{
 				GameObject.FindGameObjectWithTag("AdsManager").SendMessage("ShowVideoAds");
-				Constants.AdsCounterLevelClear++;
 			}
+			Constants.AdsCounterLevelClear++;
 		}
 		else
 		{

@@ -102,8 +102,9 @@ public class JobTests
 			return (ads.videoAdsAsked, SceneManager.GetActiveScene().buildIndex, Constants.AdsCounterLevelClear);
 		}
 		Assert.Equal((1, 3, 1), Load(3));
-		Assert.Equal((0, 1, 1), Load(31));
-		Assert.Equal((1, 5, 1), Load(5));
+		Assert.Equal((0, 1, 2), Load(31));
+		Assert.Equal((1, 5, 2), Load(5));
+		Assert.Equal((1, 3, 3), Load(3));
 	}
 
 	[Fact]
