@@ -101,12 +101,12 @@ public class UIManager : MonoBehaviour
 		}
 		// Switching black zones to Dynamic makes them fall; zones without a Rigidbody2D throw and
 		// are skipped.
-		for (int j = 0; j < blackZones.Length; j++)
+		for (int i = 0; i < blackZones.Length; i++)
 		{
-			Rigidbody2D k = (Rigidbody2D)blackZones[j].GetComponent("Rigidbody2D");
+			Rigidbody2D body = (Rigidbody2D)blackZones[i].GetComponent("Rigidbody2D");
 			try
 			{
-				k.bodyType = RigidbodyType2D.Dynamic;
+				body.bodyType = RigidbodyType2D.Dynamic;
 			}
 			catch (Exception)
 			{
