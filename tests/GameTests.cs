@@ -4,9 +4,9 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		SceneManager.LoadScene(0);
 		PlayerPrefs.DeleteAll();
